@@ -42,6 +42,7 @@ public class Spawneri2 : MonoBehaviour {
                 lataa();
             }
             intti.Add(rand);
+            selectedTarget = targets[rand];
             selectedTarget.SetActive(true);
 
 
