@@ -31,7 +31,7 @@ public class JobTests
     static h_Room Room(string name) => Find(name).GetComponent<h_Room>();
     static Vector3 Position(string name) => Find(name).transform.position;
 
-    static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.05f, $"{expected} != {actual}");
+    static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.05f, $"{expected} != {actual}");
 
     [Fact]
     public void DraggedPropRestsOnTheFloorAndItsDropAndPickUpChangeTheRoom()
@@ -141,7 +141,7 @@ public class JobTests
         Play("wait 1");
         var start = Position("Main Camera");
         Play("key W", "wait 49");
-        Assert.Equal(5f, Vector3.Distance(start, Position("Main Camera")), 2);
+        Assert.Equal(5f, (start - Position("Main Camera")).magnitude, 2);
         Play("key A", "wait 200");
         Near(Position("CloseUp Billy"), Position("Main Camera"));
         Play("key D", "key D", "key D", "key D", "wait 200");
