@@ -37,7 +37,7 @@ public static class Program
             case "axis": Input.axes[string.Join(" ", w[1..^1])] = Number(w[^1]); break;
             case "wait": frames = int.Parse(w[1]); break;
             case "press": Find(w[1]).SendMessage(w[2], w.Length > 3 ? Scene.clips[w[3]] : null); break;
-            case "toggle": Find(w[1]).SetActive(!Find(w[1]).activeSelf); break;
+            case "toggle": var o = Find(w[1]); o.SetActive(!o.activeSelf); break;
             case "show": Show(); break;
             default: throw new ArgumentException("unknown command: " + w[0]);
         }

@@ -92,7 +92,7 @@ public static class Scene
             rooms.Add(room);
         }
         lerp.targets = targets.ToArray();
-        rooms[1].sacrificedGoat = Make("SacrificedGoat", 9f, 0.5f, 7f, active: false);
+        rooms[1].sacrificedGoat = Make("SacrificedGoat", 9f, 0.5f, 7f, false);
 
         // Happiness for Billy, Satanist, Monk, Granny.
         var items = Make("Items", 0f, 0f, 0f).transform;
@@ -103,8 +103,8 @@ public static class Scene
         var altar = Prop("Altar", -10f, -5f, items, -5f, 20f, 20f, -5f);
         altar.GetComponent<h_Item>().inRoom = rooms[2];
         var altars = altar.AddComponent<h_Altar>();
-        altars.monkAltar = Make("MonkAltar", -10f, 0.5f, -7f, active: false);
-        altars.satanistAltar = Make("SatanistAltar", -10f, 0.5f, -3f, active: false);
+        altars.monkAltar = Make("MonkAltar", -10f, 0.5f, -7f, false);
+        altars.satanistAltar = Make("SatanistAltar", -10f, 0.5f, -3f, false);
 
         var audio = Make("AudioManager", 0f, 0f, 0f);
         audio.AddComponent<AudioSource>();
