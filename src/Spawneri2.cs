@@ -33,13 +33,14 @@ public class Spawneri2 : MonoBehaviour {
 
     void lataa() {
 
-        if (!kerran)
+        if (!kerran && intti.Count < targets.Count)
         {
             // Picks a target index not yet recorded in intti.
             rand = Random.Range(0, targets.Count);
             if (intti.Contains(rand))
             {
                 lataa();
+                return;
             }
             intti.Add(rand);
             selectedTarget = targets[rand];

@@ -223,6 +223,9 @@ public class JobTests
         Assert.True(spawner.selectedTarget.activeSelf);
         Play("axis Vertical 1", "wait 119", "axis Vertical 0", "wait 110");
         Assert.Equal(2, Shown());
+        Play("toggle Spawner2", "toggle Spawner2", "toggle Spawner2", "toggle Spawner2");
+        Assert.Equal(new[] { 0, 1, 2 }, spawner.intti.OrderBy(i => i));
+        Assert.Equal(1, Shown());
     }
 
     [Fact]
