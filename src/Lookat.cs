@@ -16,10 +16,9 @@ public class Lookat : MonoBehaviour
         void Update()
     {
 
-        Vector3 corrected;
         // Takes the target's height from this object's own, so it turns only about the vertical
         // axis.
-        corrected = new Vector3(target.transform.position.x, transform.position.y, target.transform.position.z);
+        Vector3 corrected = new Vector3(target.transform.position.x, transform.position.y, target.transform.position.z);
 
         transform.LookAt(corrected);
     }

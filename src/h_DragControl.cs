@@ -23,8 +23,7 @@ public class h_DragControl : MonoBehaviour{
         Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 
         Debug.DrawRay(ray.origin, ray.direction * 100f);
-        RaycastHit hit;
-        hit = new RaycastHit();
+        RaycastHit hit = new RaycastHit();
 
         if(dragged != null){
             // we are currently dragging an obj

@@ -22,8 +22,7 @@ public class rotate : MonoBehaviour
         horizontal *= Time.deltaTime;
 
 
-        Vector3 up;
-        up = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z);
+        Vector3 targetPosition = target.transform.position;
 
 
 
@@ -63,7 +62,7 @@ public class rotate : MonoBehaviour
         // Local z is pinned at -22 every frame before facing the target.
         transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -22f);
 
-        transform.LookAt(up);
+        transform.LookAt(targetPosition);
 
     }
 }
