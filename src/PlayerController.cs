@@ -16,14 +16,12 @@ public class PlayerController : MonoBehaviour
         float strafe = Input.GetAxis("Horizontal") * speed;
         // Make it move 10 meters per second instead of 10 meters per frame...
         float rotation = Input.GetAxis("Mouse X") * horizontalSpeed;
-        float horizontal = Input.GetAxis("Mouse Y") * horizontalSpeed;
         // Scaled by deltaTime so speed means units per second, for example 10 at full forward
         // input.
         translation *= Time.deltaTime;
         strafe *= Time.deltaTime;
 
         rotation *= Time.deltaTime;
-        horizontal *= Time.deltaTime;
         // Move translation along the object's z-axis
         transform.Translate(strafe, 0, translation);
         // Yaw turns only while the right mouse button is held.

@@ -17,9 +17,9 @@ public class rotate : MonoBehaviour
     void Update()
     {
 
-        float horizontal = Input.GetAxis("Mouse Y") * horizontalSpeed;
+        float vertical = Input.GetAxis("Mouse Y") * horizontalSpeed;
 
-        horizontal *= Time.deltaTime;
+        vertical *= Time.deltaTime;
 
 
         Vector3 targetPosition = target.transform.position;
@@ -35,7 +35,7 @@ public class rotate : MonoBehaviour
             {
                 if (transform.position.y - target.transform.position.y <= 23)
                 {
-                    transform.Translate(0, horizontal * -1, 0);
+                    transform.Translate(0, vertical * -1, 0);
                 }
             }
 
