@@ -202,10 +202,10 @@ public class Spawneri : MonoBehaviour
         list = new List<int>(new int[Lenght]);
         for (int i = 1; i < Lenght; i++)
         {
-            rand = Random.Range(1, 13);
+            rand = Random.Range(1, Lenght);
             while (list.Contains(rand))
             {
-                rand = Random.Range(1, 13);
+                rand = Random.Range(1, Lenght);
             }
             rnd = rand;
             lataa();
