@@ -68,21 +68,21 @@ public class Spawneri2 : MonoBehaviour {
         selectedTarget.SetActive(true);
         Debug.Log(rand);
 
-        bool b = true;
+        bool allActive = true;
 
         foreach (GameObject el in targets) {
             if (!el.activeSelf) {
-                b = false;
+                allActive = false;
             }
         }
 
         // Once every target is active, kerran stops lataa from picking again.
-        if (b)
+        if (allActive)
         {
             kerran = true;
         }
 
-        Debug.Log(b);
+        Debug.Log(allActive);
     }
     void FixedUpdate(){ 
         
